@@ -192,6 +192,7 @@ public class AdManager : MonoBehaviour {
         unitId = stId_And_Int;
         // A new ad object is created on every request, and the close handler is attached to that
         // new object.
+        if (interstitialAd != null) interstitialAd.Destroy();
         interstitialAd = new InterstitialAd(unitId);
 
         AdRequest request = new AdRequest.Builder().Build();

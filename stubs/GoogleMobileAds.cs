@@ -40,6 +40,7 @@ namespace GoogleMobileAds.Api {
         public InterstitialAd(string unitId) { stUnitId = unitId; }
         public void LoadAd(AdRequest request) { Load(); }
         public void Show() { Play("interstitial"); Close(); }
+        public void Destroy() { }
     }
 
     public class RewardBasedVideoAd : FullScreenAd {

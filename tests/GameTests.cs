@@ -4,7 +4,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs in the example's scene; one class, so the tests run in turn.</summary>
+/// <summary>The jobs; one class, so the tests run in turn.</summary>
 public class GameTests {
 
     readonly StringWriter output = new();
