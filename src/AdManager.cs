@@ -30,7 +30,7 @@ public class AdManager : MonoBehaviour {
     public       BannerView       bannerView;
     public       InterstitialAd   interstitialAd;
     private      RewardBasedVideoAd RewardView;
-    AdManager.ads_type               AdType;
+    ads_type               AdType;
 
 
 
@@ -72,8 +72,7 @@ public class AdManager : MonoBehaviour {
     //BANNER ADS-----------------------------------------------------------------------------
     public void RequestBannerAd()
     {
-        string unitId = string.Empty;
-        unitId = stId_And_Ban;
+        string unitId = stId_And_Ban;
         bannerView              = new BannerView(unitId, AdSize.Banner, AdPosition.Top);
         AdRequest request       = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
@@ -91,8 +90,7 @@ public class AdManager : MonoBehaviour {
     public void RequestRewardviewAd()
     {
  
-        string unitId = string.Empty;
-        unitId = stId_And_Rwd;
+        string unitId = stId_And_Rwd;
 
         AdRequest request       = new AdRequest.Builder().Build();
         RewardView.LoadAd(request, unitId);
@@ -188,8 +186,7 @@ public class AdManager : MonoBehaviour {
     public void RequestinterstitialAdAd()
     {
  
-        string unitId = string.Empty;
-        unitId = stId_And_Int;
+        string unitId = stId_And_Int;
         // A new ad object is created on every request, and the close handler is attached to that
         // new object.
         if (interstitialAd != null) interstitialAd.Destroy();
