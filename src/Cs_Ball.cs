@@ -15,7 +15,7 @@ public class Cs_Ball : MonoBehaviour
 
     bool blLR;
 
-    Color v3Color;
+    Color colorTint;
 
     // Use this for initialization
     void Start () {
@@ -40,31 +40,31 @@ public class Cs_Ball : MonoBehaviour
             case 0:
                 // Alpha is 0 so opacity is kept. Each hit adds 0.1 red and takes 0.05 from green
                 // and blue.
-                v3Color = new Color(0.1f, -0.05f, -0.05f, 0f);
+                colorTint = new Color(0.1f, -0.05f, -0.05f, 0f);
 
                 break;
 
             case 1:
-                v3Color = new Color(-0.05f, 0.1f, -0.05f, 0f);
+                colorTint = new Color(-0.05f, 0.1f, -0.05f, 0f);
 
                 break;
 
             case 2:
-                v3Color = new Color(-0.05f, -0.05f, 0.1f, 0f);
+                colorTint = new Color(-0.05f, -0.05f, 0.1f, 0f);
 
                 break;
             case 3:
-                v3Color = new Color(0.05f, 0.05f, -0.1f, 0f);
+                colorTint = new Color(0.05f, 0.05f, -0.1f, 0f);
 
                 break;
 
             case 4:
-                v3Color = new Color(0.05f, -0.1f, 0.05f, 0f);
+                colorTint = new Color(0.05f, -0.1f, 0.05f, 0f);
 
                 break;
 
             case 5:
-                v3Color = new Color(-0.1f, 0.05f, 0.05f, 0f);
+                colorTint = new Color(-0.1f, 0.05f, 0.05f, 0f);
 
                 break;
         }
@@ -85,7 +85,7 @@ public class Cs_Ball : MonoBehaviour
         {
             // The cast truncates: 15 * 1.5 = 22.5 deals 22.
             collision.gameObject.transform.parent.GetComponent<EnemyManager>().Minus_HP((long)(lgDamage * UIManager.instance.flDamage));
-            collision.gameObject.GetComponent<UISprite>().color = collision.gameObject.GetComponent<UISprite>().color + v3Color;
+            collision.gameObject.GetComponent<UISprite>().color = collision.gameObject.GetComponent<UISprite>().color + colorTint;
 
         }
         if(collision.gameObject.tag == "Ball")
