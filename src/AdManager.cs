@@ -62,7 +62,7 @@ public class AdManager : MonoBehaviour {
         RewardView.OnAdCompleted += HandleRewardBasedVideoCompleted;
 
         RequestBannerAd();
-        RequestinterstitialAdAd();
+        RequestInterstitialAd();
         RequestRewardviewAd();
 
         bannerView.Show();
@@ -183,7 +183,7 @@ public class AdManager : MonoBehaviour {
         AdType = ads_type.none;
     }
     //전면 광고--------------------------------------------------------------
-    public void RequestinterstitialAdAd()
+    public void RequestInterstitialAd()
     {
  
         string unitId = stId_And_Int;
@@ -208,7 +208,7 @@ public class AdManager : MonoBehaviour {
         }
         else
         {
-            RequestinterstitialAdAd();
+            RequestInterstitialAd();
 
 
             FirebaseAnalytics.LogEvent("err_ad_not_loaded");
@@ -224,7 +224,7 @@ public class AdManager : MonoBehaviour {
         // Granting before reloading lets the fallback full-screen ad pay out the pending buff.
         VideoAdReward();
 
-        RequestinterstitialAdAd();
+        RequestInterstitialAd();
 
     }
 
