@@ -77,11 +77,11 @@ public class AdManager : MonoBehaviour {
         AdRequest request       = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
 
-        bannerView.OnAdLoaded += this.HandlebannerViewOn;
+        bannerView.OnAdLoaded += this.HandleBannerAdLoaded;
 
 
     }
-    public void HandlebannerViewOn(object sender, EventArgs args)
+    public void HandleBannerAdLoaded(object sender, EventArgs args)
     {
 
     }
