@@ -4,7 +4,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs; one class, so the tests run in turn.</summary>
+/// <summary>The game's tests; one class, so they run in turn.</summary>
 public class GameTests {
 
     readonly StringWriter output = new();
